@@ -331,7 +331,7 @@ namespace ID3_Editor
         {
             // Editing several files at once needs an ID3v2 tag in every file. Otherwise the dialog
             // closes without showing any data.
-            if (IsMultiMode && Equality.HaveV2(DataArray) != Equality.EqualityState.AllHaveV2)
+            if (IsMultiMode && Equality.HaveV2(DataArray) != 1)
             {
                 MessageBox.Show("All of selected file must have ID3v2", "ID3v2", MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);

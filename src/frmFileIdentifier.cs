@@ -493,7 +493,7 @@ namespace ID3_Editor
         private void frmFileIdentifier_ViewMultipleData()
         {
             // Identifiers are edited together only when every selected file has ID3v2.
-            if (IsMultiMode && Equality.HaveV2(DataArray) != ID3v2Compare.Eq)
+            if (IsMultiMode && Equality.HaveV2(DataArray) != 1)
             {
                 MessageBox.Show("All of selected file must have ID3v2", "ID3v2", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();

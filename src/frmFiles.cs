@@ -220,7 +220,7 @@ namespace ID3_Editor
         {
             // A new picture has an empty description and picture type 0, the first combo entry
             // ("Other").
-            AttachedPictureFrame AF = new AttachedPictureFrame(FrameFlags.None, "", TextEncodings.ISO88591, MimeType, 0, GetMemoryStream(FilePath));
+            AttachedPictureFrame AF = new AttachedPictureFrame(FrameFlags.None, "", TextEncodings.ISO_8859_1, MimeType, 0, GetMemoryStream(FilePath));
 
             lsbFiles.Items.Add(AF);
 
@@ -244,7 +244,7 @@ namespace ID3_Editor
         private void AddGeneralFile(string FilePath, string MimeType)
         {
             FileInfo FI = new FileInfo(FilePath);
-            GeneralFileFrame GF = new GeneralFileFrame(FrameFlags.None, "", MimeType, TextEncodings.ISO88591, FI.Name, GetMemoryStream(FilePath));
+            GeneralFileFrame GF = new GeneralFileFrame(FrameFlags.None, "", MimeType, TextEncodings.ISO_8859_1, FI.Name, GetMemoryStream(FilePath));
             lsbFiles.Items.Add(GF);
             lsbFiles.SelectedIndex = lsbFiles.Items.Count - 1;
             InterfaceFile();

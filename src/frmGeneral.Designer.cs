@@ -362,6 +362,7 @@ namespace ID3_Editor
             this.btnFromV1.TabIndex = 16;
             this.btnFromV1.Text = "Copy from version 1";
             this.btnFromV1.UseVisualStyleBackColor = true;
+            this.btnFromV1.Click += new System.EventHandler(this.btnFromV1_Click);
             // 
             // lbl2Ver
             // 

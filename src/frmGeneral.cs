@@ -280,8 +280,32 @@ namespace ID3_Editor
 
         #endregion
 
+        /// <summary>
+        /// Fills the ID3v1 boxes from the ID3v2 boxes, cut to what each ID3v1 box holds. Only the
+        /// track number before "/" is taken.
+        /// </summary>
         private void btnFromV2_Click(object sender, EventArgs e)
         {
+            txt1Track.Text = CutText(txt2Track.Text.Split('/')[0], txt1Track);
+            txt1Title.Text = CutText(txt2Title.Text, txt1Title);
+            txt1Artist.Text = CutText(txt2Artist.Text, txt1Artist);
+            txt1Album.Text = CutText(txt2Album.Text, txt1Album);
+            cmb1Genre.Genre = cmb2Genre.Genre;
+        }
+
+        private void btnFromV1_Click(object sender, EventArgs e)
+        {
+            txt2Track.Text = txt1Track.Text;
+            txt2Title.Text = txt1Title.Text;
+            txt2Artist.Text = txt1Artist.Text;
+            txt2Album.Text = txt1Album.Text;
+            cmb2Genre.Genre = cmb1Genre.Genre;
+        }
+
+        private static string CutText(string Text, TextBox Box)
+        {
+            if (Text.Length > Box.MaxLength) return Text.Substring(0, Box.MaxLength);
+            return Text;
         }
     }
 }
