@@ -32,6 +32,9 @@ namespace ID3_Editor
 			// The handler is attached after the forms are built, so an exception thrown while
 			// constructing them is not shown by it.
 			AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+			// Under Mono an exception in an event handler ends the message loop unless this is set.
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{ CurrentDomain_UnhandledException(sender, new UnhandledExceptionEventArgs(e.Exception, false)); };
 			Application.Run(frm);
 		}
 		public static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
