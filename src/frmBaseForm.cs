@@ -108,6 +108,15 @@ namespace ID3_Editor
 
         #region Event Handler
 
+        /// <summary>
+        /// Mono validates every control of a closing form, hidden and disabled ones included,
+        /// where Windows validates only the active one; a dialog closes, as Cancel does, unchecked.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return true;
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);

@@ -341,7 +341,7 @@ namespace ID3_Editor
             if (ofdOpenFile.ShowDialog() == DialogResult.OK)
             {
                 btbFileData.Load(ofdOpenFile.FileName);
-                ((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem).Data = new MemoryStream(btbFileData.Data);
+                btbFileData_Validated(null, null);
             }
         }
 

@@ -182,6 +182,7 @@ namespace ID3_Editor
             // txt1Album
             // 
             this.txt1Album.Location = new System.Drawing.Point(63, 97);
+            this.txt1Album.MaxLength = 30;
             this.txt1Album.Name = "txt1Album";
             this.hlpHelp.SetShowHelp(this.txt1Album, false);
             this.txt1Album.Size = new System.Drawing.Size(162, 20);

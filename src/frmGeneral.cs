@@ -20,6 +20,7 @@ namespace ID3_Editor
             // This is the default for files without a v2 tag. The single-file view replaces it
             // when a v2 tag is read.
             cmb2Ver.Text = "3";
+            CheckBox_CheckedChanged(this, EventArgs.Empty);
         }
 
         #endregion
@@ -84,7 +85,7 @@ namespace ID3_Editor
             cmb1Genre.Genre = "";
             cmb2Genre.Genre = "";
             cmb2Language.Language = "";
-            cmb2Ver.Text = "2";
+            cmb2Ver.Text = "3";
 
             e.ClearTextBoxes = true;
         }

@@ -122,6 +122,9 @@ namespace ID3_Editor
             foreach (MediaType Type in cmbMediaType.Items)
                 if (Type.Value == FrameText) cmbMediaType.SelectedItem = Type;
             if (cmbMediaType.SelectedIndex == -1) cmbMediaType.Text = FrameText;
+            // Clearing the selection above emptied the row, and re-selecting the same item may not
+            // raise TextChanged again.
+            lsvFrames.SelectedItems[0].SubItems[2].Text = FrameText;
         }
 
         private void txtText_TextChanged(object sender, EventArgs e)
