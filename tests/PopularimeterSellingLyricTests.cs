@@ -12,7 +12,7 @@ namespace Tests
     /// <summary>
     /// The popularimeter, selling and lyric dialogs, filled in as a user would and saved.
     /// </summary>
-    public class DialogTests2
+    public class PopularimeterSellingLyricTests
     {
         static string Start(out frmMain Main)
         {
