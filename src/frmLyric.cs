@@ -142,11 +142,10 @@ namespace ID3_Editor
                 else
                     Frame.TextEncoding = TextEncodings.UTF16_With_BOM;
             }
-            // The loop runs backwards so that RemoveAt does not shift indexes not yet visited.
-            for (int i = Data.ID3v2Info.TextWithLanguageFrames.Count - 1; i >= 0; i--)
+            foreach (TextWithLanguageFrame Frame in Data.ID3v2Info.TextWithLanguageFrames.Items)
             {
-                if (Data.ID3v2Info.TextWithLanguageFrames.Items[i].FrameID == "USLT")
-                    Data.ID3v2Info.TextWithLanguageFrames.RemoveAt(i);
+                if (Frame.FrameID == "USLT")
+                    Data.ID3v2Info.TextWithLanguageFrames.Remove(Frame);
             }
             foreach (TextWithLanguageFrame Frame in lsbLyrics.Items)
                 Data.ID3v2Info.TextWithLanguageFrames.Add(Frame);

@@ -152,11 +152,12 @@ namespace ID3_Editor
 		}
 		private void mnuSavePlaylist_Click(object sender, EventArgs e)
 		{
-			if(_FileListForm.AllPaths == null) return;
+			string[] Paths = _FileListForm.AllPaths;
+			if(Paths == null) return;
 			SaveFileDialog SFD = new SaveFileDialog();
 			SFD.Filter = "M3U Playlists|*.m3u";
 			SFD.Title = "Save Playlist";
-			if(SFD.ShowDialog(this) == DialogResult.OK) M3U.Save(SFD.FileName, _FileListForm.AllPaths);
+			if(SFD.ShowDialog(this) == DialogResult.OK) M3U.Save(SFD.FileName, Paths);
 		}
 		private void mnuExit_Click(object sender, EventArgs e)
 		{ Close(); }

@@ -26,6 +26,18 @@ namespace Tests
             return Main;
         }
 
+        /// <summary>
+        /// The main window with one listed MP3 that has an empty ID3v2 tag in memory.
+        /// </summary>
+        public static string StartWithTaggedMp3(out frmMain Main)
+        {
+            Main = StartMain();
+            string FilePath = MakeMp3("a.mp3");
+            Main.AddNewFile(FilePath);
+            Main.FindTag(FilePath).ID3v2Info.HaveTag = true;
+            return FilePath;
+        }
+
         static void SetStatic(string Name, object Value)
         {
             typeof(Program).GetField(Name, All).SetValue(null, Value);

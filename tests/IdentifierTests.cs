@@ -14,20 +14,11 @@ namespace Tests
     /// </summary>
     public class IdentifierTests
     {
-        static string Start(out frmMain Main)
-        {
-            Main = StartMain();
-            string FilePath = MakeMp3("a.mp3");
-            Main.AddNewFile(FilePath);
-            Main.FindTag(FilePath).ID3v2Info.HaveTag = true;
-            return FilePath;
-        }
-
         [Fact]
         public void IdentifiersAreSavedAndPrivateFramesKept()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             Main.FindTag(FilePath).ID3v2Info.PrivateFrames.Add(
                 new PrivateFrame("PRIV", FrameFlags.None, "me", new MemoryStream(new byte[] { 7, 8 })));
             WhenShown<frmFileIdentifier>(f =>
@@ -57,7 +48,7 @@ namespace Tests
         public void OwnerOfAnotherIdentifierIsRefused()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             CancelEventArgs e = new CancelEventArgs();
             string[] Caption = null;
             WhenShown<frmFileIdentifier>(f =>

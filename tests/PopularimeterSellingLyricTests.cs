@@ -14,20 +14,11 @@ namespace Tests
     /// </summary>
     public class PopularimeterSellingLyricTests
     {
-        static string Start(out frmMain Main)
-        {
-            Main = StartMain();
-            string FilePath = MakeMp3("a.mp3");
-            Main.AddNewFile(FilePath);
-            Main.FindTag(FilePath).ID3v2Info.HaveTag = true;
-            return FilePath;
-        }
-
         [Fact]
         public void PopularimeterIsSaved()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             WhenShown<frmPopularimeter>(f =>
             {
                 Click(f, "btnAdd");
@@ -51,7 +42,7 @@ namespace Tests
         public void RepeatedEMailIsRefused()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             CancelEventArgs e = new CancelEventArgs();
             string[] Caption = null;
             WhenShown<frmPopularimeter>(f =>
@@ -78,7 +69,7 @@ namespace Tests
         public void SellingIsSaved()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             WhenShown<frmSelling>(f =>
             {
                 Get<CheckBox>(f, "chbOwnership").Checked = true;
@@ -102,7 +93,7 @@ namespace Tests
         public void LyricIsSavedAndCommentKept()
         {
             frmMain Main;
-            string FilePath = Start(out Main);
+            string FilePath = StartWithTaggedMp3(out Main);
             Main.FindTag(FilePath).ID3v2Info.TextWithLanguageFrames.Add(
                 new TextWithLanguageFrame("COMM", FrameFlags.None, "note", "", TextEncodings.ISO_8859_1, "ENG"));
             WhenShown<frmLyric>(f =>
