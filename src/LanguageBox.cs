@@ -28,15 +28,15 @@ namespace ID3_Editor
         public LanguageBox()
         {
             string[] Languages = {
-                "Unknown", "XXX", "Arabic", "ARA", "Armenian", "ARM", "Bengali", "BEN", "Bulgarian", "BUL",
-                "Chinese", "CHI", "Czech", "CZE", "Danish", "DAN", "Dutch", "DUT", "English", "ENG",
-                "Finnish", "FIN", "French", "FRE", "German", "GER", "Greek", "GRE", "Hebrew", "HEB",
-                "Hindi", "HIN", "Hungarian", "HUN", "Indonesian", "IND", "Italian", "ITA",
-                "Japanese", "JPN", "Korean", "KOR", "Kurdish", "KUR", "Norwegian", "NOR",
-                "Persian", "PER", "Polish", "POL", "Portuguese", "POR", "Romanian", "RUM",
-                "Russian", "RUS", "Serbian", "SRP", "Slovak", "SLO", "Spanish", "SPA",
-                "Swedish", "SWE", "Thai", "THA", "Turkish", "TUR", "Ukrainian", "UKR", "Urdu", "URD",
-                "Vietnamese", "VIE" };
+                "Unknown", "XXX", "Arabic", "ara", "Armenian", "arm", "Bengali", "ben", "Bulgarian", "bul",
+                "Chinese", "chi", "Czech", "cze", "Danish", "dan", "Dutch", "dut", "English", "eng",
+                "Finnish", "fin", "French", "fre", "German", "ger", "Greek", "gre", "Hebrew", "heb",
+                "Hindi", "hin", "Hungarian", "hun", "Indonesian", "ind", "Italian", "ita",
+                "Japanese", "jpn", "Korean", "kor", "Kurdish", "kur", "Norwegian", "nor",
+                "Persian", "per", "Polish", "pol", "Portuguese", "por", "Romanian", "rum",
+                "Russian", "rus", "Serbian", "srp", "Slovak", "slo", "Spanish", "spa",
+                "Swedish", "swe", "Thai", "tha", "Turkish", "tur", "Ukrainian", "ukr", "Urdu", "urd",
+                "Vietnamese", "vie" };
             for (int i = 0; i < Languages.Length; i += 2)
                 Items.Add(new LanguageItem(Languages[i], Languages[i + 1]));
         }

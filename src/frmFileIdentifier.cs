@@ -321,8 +321,9 @@ namespace ID3_Editor
 
         private void btnFileSave_Click(object sender, EventArgs e)
         {
-            // The owner is suggested as the file name, with the .fow extension.
-            sfdSaveFile.FileName = txtFileOwner.Text + ".fow";
+            // The owner is suggested as the file name, with the .fow extension and '_' for the
+            // characters that a file name can't hold.
+            sfdSaveFile.FileName = string.Join("_", (txtFileOwner.Text + ".fow").Split('\\', '/', ':', '*', '?', '"', '<', '>', '|'));
             if (sfdSaveFile.ShowDialog() == DialogResult.OK) btbFileData.Save(sfdSaveFile.FileName);
         }
 

@@ -281,6 +281,7 @@ namespace ID3_Editor
         private void frmFiles_ClearForm(object sender, ClearEventArgs e)
         {
             lsbFiles.Items.Clear();
+            lsbFiles_SelectedIndexChanged(null, null);
             ClearView();
             picPicture.Image = null;
         }

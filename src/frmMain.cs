@@ -45,7 +45,8 @@ namespace ID3_Editor
 			foreach(string st in OFD.FileNames) AddNewFile(st);
 		}
 		/// <summary>
-		/// Errors found in the file's tag are added to the errors window, which is then shown.
+		/// Errors found in the file's tag are added to the errors window, which is then shown. A
+		/// child window is brought to the front by sending the other one back, which Mono also does.
 		/// </summary>
 		public void AddNewFile(string FilePath)
 		{
@@ -56,6 +57,7 @@ namespace ID3_Editor
 			{
 				_ErrorsForm.AddErrors(Info);
 				_ErrorsForm.Show();
+				_FileListForm.SendToBack();
 			}
 		}
 		/// <summary>
@@ -170,9 +172,9 @@ namespace ID3_Editor
 		private void mnuRefresh_Click(object sender, EventArgs e)
 		{ _FileListForm.UpdateList(); }
 		private void mnuFileList_Click(object sender, EventArgs e)
-		{ _FileListForm.Show(); }
+		{ _FileListForm.Show(); _ErrorsForm.SendToBack(); }
 		private void mnuErrors_Click(object sender, EventArgs e)
-		{ _ErrorsForm.Show(); }
+		{ _ErrorsForm.Show(); _FileListForm.SendToBack(); }
 #endregion
 	}
 }

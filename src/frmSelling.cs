@@ -46,9 +46,10 @@ namespace ID3_Editor
 
         /// <summary>
         /// The currency is an ISO 4217 code: three letters A-Z. The box refuses punctuation as it
-        /// is typed, but digits and pasted text are only caught here.
+        /// is typed, but digits and pasted text are only caught here, when the box is left and on
+        /// OK, which then leaves the tag's ownership frame as it was.
         /// </summary>
-        private void txtCurrency_Validating(object sender, CancelEventArgs e)
+        private bool CurrencyIsValid()
         {
             bool Valid = txtCurrency.Text.Length == 3;
             foreach (char c in txtCurrency.Text)
@@ -56,10 +57,13 @@ namespace ID3_Editor
                 if (c < 'A' || c > 'Z') Valid = false;
             }
             if (!Valid)
-            {
                 MessageBox.Show("Currency must be a code of three letters, like USD", "Currency", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                e.Cancel = true;
-            }
+            return Valid;
+        }
+
+        private void txtCurrency_Validating(object sender, CancelEventArgs e)
+        {
+            CurrencyIsValid();
         }
 
         #endregion
@@ -110,6 +114,7 @@ namespace ID3_Editor
                 Data.ID3v2Info.OwnershipFrame = null;
                 return;
             }
+            if (!CurrencyIsValid()) return;
             TextEncodings Encoding = Program.IsAscii(txtSeller.Text) ? TextEncodings.ISO_8859_1 : TextEncodings.UTF16_With_BOM;
             Data.ID3v2Info.OwnershipFrame = new OwnershipFrame(FrameFlags.None, Encoding,
                 txtCurrency.Text + nudPrice.Value.ToString("0.00", CultureInfo.InvariantCulture),

@@ -169,6 +169,13 @@ namespace ID3_Editor
         /// </summary>
         private void frmTextInformation_ViewMultipleData()
         {
+            if (IsMultiMode && Equality.HaveV2(DataArray) != 1)
+            {
+                MessageBox.Show("All of selected file must have ID3v2", "ID3v2", MessageBoxButtons.OK,
+                                MessageBoxIcon.Error);
+                Close();
+                return;
+            }
             foreach (ListViewItem Item in lsvFrames.Items)
             {
                 if (Equality.TextFrame(DataArray, Item.Text))

@@ -60,12 +60,12 @@ namespace Tests
                 Add(f, "cmsAddComment");
                 Get<TextBox>(f, "txtDescription").Text = "note";
                 Language.Focus();
-                Language.Language = "RUS";
+                Language.Language = "rus";
                 Text.Focus();
                 Text.Text = "Привет";
                 Add(f, "cmsAddTermOfUse");
                 Assert.Equal("Term of use", Get<TextBox>(f, "txtType").Text);
-                Language.Language = "FRE";
+                Language.Language = "fre";
                 Text.Focus();
                 Text.Text = "Libre à tous";
                 Get<Button>(f, "btnOK").Focus();
@@ -76,9 +76,9 @@ namespace Tests
             var Texts = Read.TextWithLanguageFrames.Items;
             Assert.Equal(new[] { "USLT", "COMM" }, Array.ConvertAll(Texts, x => x.FrameID));
             Assert.Equal("la la", Texts[0].Text);
-            Assert.Equal(new[] { "note", "RUS", "Привет" }, new[] { Texts[1].Description, Texts[1].Language.LanguageID, Texts[1].Text });
+            Assert.Equal(new[] { "note", "rus", "Привет" }, new[] { Texts[1].Description, Texts[1].Language.LanguageID, Texts[1].Text });
             var Term = Assert.Single(Read.TermOfUseFrames.Items);
-            Assert.Equal(new[] { "FRE", "Libre à tous" }, new[] { Term.Language.LanguageID, Term.Text });
+            Assert.Equal(new[] { "fre", "Libre à tous" }, new[] { Term.Language.LanguageID, Term.Text });
             Assert.True(Texts[1].TextEncoding == TextEncodings.UTF16_With_BOM && Term.TextEncoding == TextEncodings.UTF16_With_BOM);
         }
 
@@ -109,6 +109,7 @@ namespace Tests
         [Fact]
         public void ARepeatedDescriptionAndARepeatedTermLanguageAreRefused()
         {
+            Tag.TermOfUseFrames.Add(new TermOfUseFrame(FrameFlags.None, "read", TextEncodings.ISO_8859_1, "eng"));
             Open(f =>
             {
                 TextBox Box = Get<TextBox>(f, "txtDescription");
@@ -120,9 +121,6 @@ namespace Tests
                 Assert.Equal("Description", Refused(f, "txtDescription_Validating", Box));
                 Box.Text = "other";
                 Add(f, "cmsAddTermOfUse");
-                Language.Language = "FRE";
-                Add(f, "cmsAddTermOfUse");
-                Language.Language = "FRE";
                 Assert.Equal("Language", Refused(f, "lnbLanguage_Validating", Language));
                 Click(f, "btnClear");
                 Assert.Empty(Get<ListBox>(f, "lsbFrames").Items);
@@ -133,8 +131,8 @@ namespace Tests
         [Fact]
         public void RightToLeftIsStoredPerLanguageAndReadBack()
         {
-            Tag.TextWithLanguageFrames.Add(Comm("shalom", Language: "HEB"));
-            Program.SetRightToLeft("HEB", false);
+            Tag.TextWithLanguageFrames.Add(Comm("shalom", Language: "heb"));
+            Program.SetRightToLeft("heb", false);
             Open(f =>
             {
                 CheckBox Check = Get<CheckBox>(f, "chbURightToLeft");
@@ -143,15 +141,15 @@ namespace Tests
                 Assert.False(Check.Checked);
                 Check.Checked = true;
                 Call(f, "chbURightToLeft_Validated", Check, EventArgs.Empty);
-                Language.Language = "ENG";
+                Language.Language = "eng";
                 Assert.Equal(RightToLeft.No, Get<TextBox>(f, "txtText").RightToLeft);
-                Language.Language = "HEB";
+                Language.Language = "heb";
                 Assert.True(Check.Checked);
                 Assert.Equal(RightToLeft.Yes, Get<TextBox>(f, "txtText").RightToLeft);
                 Click(f, "btnCancel");
             });
-            Assert.Equal(1, Program.MyRegistry.GetValue("LangHEB"));
-            Program.SetRightToLeft("HEB", false);
+            Assert.Equal(1, Program.MyRegistry.GetValue("Langheb"));
+            Program.SetRightToLeft("heb", false);
         }
 
         [Fact]

@@ -108,6 +108,26 @@ namespace Tests
         }
 
         [Fact]
+        public void MovingToAFileWithoutFilesDisablesTheEditor()
+        {
+            frmMain Main = StartMain();
+            string Pic, Txt, a = Start(Main, "a.mp3", out Pic, out Txt), b = MakeMp3("b.mp3");
+            Main.AddNewFile(b);
+            bool[] Enabled = null;
+            WhenShown<frmFiles>(f =>
+            {
+                Add(f, Pic);
+                Click(f, "btnNext");
+                Enabled = new[] { Get<Button>(f, "btnSave").Enabled, Get<Button>(f, "btnRemove").Enabled, Get<GroupBox>(f, "grbFileInfo").Enabled };
+                Click(f, "btnCancel");
+            });
+            Main.OpenFilesDialog(new[] { a });
+            Rethrow();
+            Assert.Equal(new[] { false, false, false }, Enabled);
+            Main.Close();
+        }
+
+        [Fact]
         public void SeveralFilesNeedID3v2AndThenAllGetTheList()
         {
             frmMain Main = StartMain();

@@ -61,7 +61,7 @@ namespace Tests
             ID3v1 v1 = r.ID3v1Info;
             Assert.False(GroupsOn);
             Assert.Equal("7|T|A|B|1999|C|13|4", Join(v1.TrackNumber, v1.Title, v1.Artist, v1.Album, v1.Year, v1.Comment, v1.Genre, r.ID3v2Info.VersionInfo.Minor));
-            Assert.Equal("3/9|1/2|T2|A2|B2|Chiptune|GER", Frames(r, "TRCK", "TPOS", "TIT2", "TPE1", "TALB", "TCON", "TLAN"));
+            Assert.Equal("3/9|1/2|T2|A2|B2|Chiptune|ger", Frames(r, "TRCK", "TPOS", "TIT2", "TPE1", "TALB", "TCON", "TLAN"));
         }
 
         // Also: a file without ID3v2 offers version 3, not the last file's; an unticked tag goes.
@@ -107,7 +107,7 @@ namespace Tests
             }, t);
             Assert.Equal("Indeterminate||French|", Shown);
             for (int i = 0; i < 3; i++)
-                Assert.Equal(Join(i < 2, "", i == 1 ? 3 : 4, "t" + i + "|All|FRE"), Join(t[i].ID3v1Info.HaveTag, t[i].ID3v1Info.Album,
+                Assert.Equal(Join(i < 2, "", i == 1 ? 3 : 4, "t" + i + "|All|fre"), Join(t[i].ID3v1Info.HaveTag, t[i].ID3v1Info.Album,
                     t[i].ID3v2Info.VersionInfo.Minor, Frames(t[i], "TIT2", "TPE1", "TLAN")));
             // With ID3v1 in every file, differing genres are left as they are.
             t[2].ID3v1Info.HaveTag = true;

@@ -44,6 +44,45 @@ namespace Tests
             Main.Close();
         }
 
+        static Button Find(Control Parent, string Text)
+        {
+            foreach (Control c in Parent.Controls)
+            {
+                if (c is Button && c.Text == Text) return (Button)c;
+                Button b = Find(c, Text);
+                if (b != null) return b;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AnIdentifierIsSavedUnderItsOwnerAsFileName()
+        {
+            frmMain Main;
+            string FilePath = StartWithTaggedMp3(out Main), Folder = Path.GetDirectoryName(FilePath);
+            Main.FindTag(FilePath).ID3v2Info.PrivateFrames.Add(
+                new PrivateFrame("UFID", FrameFlags.None, "http://id.example.org", new MemoryStream(new byte[] { 1, 0, 255 })));
+            WhenShown<frmFileIdentifier>(f =>
+            {
+                Get<ListBox>(f, "lsbFileIdentifier").SelectedIndex = 0;
+                Get<SaveFileDialog>(f, "sfdSaveFile").InitialDirectory = Folder;
+                // Accepts the suggested name in the file dialog.
+                Timer t = new Timer { Interval = 200 };
+                t.Tick += delegate
+                {
+                    foreach (Form d in Application.OpenForms)
+                        if (d.Text == "Save File Owner" && d.Visible) { t.Stop(); Find(d, "Save").PerformClick(); return; }
+                };
+                t.Start();
+                Click(f, "btnFileSave");
+                Click(f, "btnCancel");
+            });
+            Main.OpenFileIdentifierDialog(new[] { FilePath });
+            Rethrow();
+            Assert.Equal(new byte[] { 1, 0, 255 }, File.ReadAllBytes(Path.Combine(Folder, "http___id.example.org.fow")));
+            Main.Close();
+        }
+
         [Fact]
         public void OwnerOfAnotherIdentifierIsRefused()
         {

@@ -90,6 +90,25 @@ namespace Tests
         }
 
         [Fact]
+        public void OKWithAnInvalidCurrencyIsRefused()
+        {
+            frmMain Main;
+            string FilePath = StartWithTaggedMp3(out Main);
+            string[] Caption = null;
+            WhenShown<frmSelling>(f =>
+            {
+                Get<CheckBox>(f, "chbOwnership").Checked = true;
+                Caption = AnswerMessageBox();
+                Click(f, "btnOK");
+            });
+            Main.OpenSellingDialog(new[] { FilePath });
+            Rethrow();
+            Assert.Equal("Currency", Caption[0]);
+            Assert.Null(Main.FindTag(FilePath).ID3v2Info.OwnershipFrame);
+            Main.Close();
+        }
+
+        [Fact]
         public void LyricIsSavedAndCommentKept()
         {
             frmMain Main;
@@ -101,7 +120,7 @@ namespace Tests
                 Click(f, "btnAdd");
                 Get<TextBox>(f, "txtDescription").Text = "verse";
                 Get<LanguageBox>(f, "lnbLanguage").Focus();
-                Get<LanguageBox>(f, "lnbLanguage").Language = "RUS";
+                Get<LanguageBox>(f, "lnbLanguage").Language = "rus";
                 Get<TextBox>(f, "txtText").Focus();
                 Get<TextBox>(f, "txtText").Text = "Привет\r\nмир";
                 Get<TextBox>(f, "txtDescription").Focus();
@@ -115,7 +134,7 @@ namespace Tests
             TextWithLanguageFrame Comment = Array.Find(Frames, x => x.FrameID == "COMM");
             TextWithLanguageFrame Lyric = Array.Find(Frames, x => x.FrameID == "USLT");
             Assert.Equal("note", Comment.Text);
-            Assert.Equal(new[] { "RUS", "verse", "Привет\r\nмир" }, new[] { Lyric.Language.LanguageID, Lyric.Description, Lyric.Text });
+            Assert.Equal(new[] { "rus", "verse", "Привет\r\nмир" }, new[] { Lyric.Language.LanguageID, Lyric.Description, Lyric.Text });
             Main.Close();
         }
     }

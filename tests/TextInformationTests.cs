@@ -49,6 +49,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SeveralFilesMustAllHaveID3v2()
+        {
+            frmMain Main;
+            string a = StartWithTaggedMp3(out Main), b = MakeMp3("b.mp3");
+            Main.AddNewFile(b);
+            string[] Caption = AnswerMessageBox();
+            Main.OpenTextInformationDialog(new[] { a, b });
+            Assert.Equal("ID3v2", Caption[0]);
+            Main.Close();
+        }
+
+        [Fact]
         public void SeveralFilesShowEqualTextsAndKeepTheirOwn()
         {
             frmMain Main = StartMain();
