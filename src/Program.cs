@@ -46,16 +46,20 @@ namespace ID3_Editor
 		/// </summary>
 		public static string GetExtension(string MIMEType)
 		{
-			RegistryKey rk = Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + MIMEType);
-			if(rk == null) return "Unknown MIME Type|*.*";
-			string ext = rk.GetValue("Extension").ToString();
-			return ext + " File|*" + ext;
+			using(RegistryKey rk = Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + MIMEType))
+			{
+				if(rk == null || rk.GetValue("Extension") == null) return "Unknown MIME Type|*.*";
+				string ext = rk.GetValue("Extension").ToString();
+				return ext + " File|*" + ext;
+			}
 		}
 		public static string GetMIMEType(string Extension)
 		{
-			RegistryKey rk = Registry.ClassesRoot.OpenSubKey(Extension);
-			if(rk == null) return string.Empty;
-			return rk.GetValue("Content Type").ToString();
+			using(RegistryKey rk = Registry.ClassesRoot.OpenSubKey(Extension))
+			{
+				if(rk == null) return string.Empty;
+				return Convert.ToString(rk.GetValue("Content Type"));
+			}
 		}
 		/// <summary>
 		/// Scales by 1024 at most twice, so anything from 1024 MB up stays in MB. Example: 1536

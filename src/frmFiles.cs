@@ -295,7 +295,7 @@ namespace ID3_Editor
         {
             // The whole file is read into memory and closed before returning, so the frame does
             // not depend on the file afterwards.
-            FileStream FS = new FileStream(FilePath, FileMode.Open);
+            FileStream FS = new FileStream(FilePath, FileMode.Open, FileAccess.Read);
             MemoryStream MS = new MemoryStream();
 
             /*Copys FS to MS*/
@@ -303,6 +303,8 @@ namespace ID3_Editor
             FS.Read(Buffer, 0, Buffer.Length);
             MS.Write(Buffer, 0, Buffer.Length);
             FS.Close();
+            // Rewound, so the picture view reads the image from its start.
+            MS.Position = 0;
             return MS;
         }
 

@@ -172,14 +172,25 @@ namespace ID3_Editor
 
         #region ReflectChanges Event Handler
 
+        /// <summary>
+        /// ID3v1 keeps the track in one byte. An empty box is no track (0); a number above 255 is
+        /// refused with a message, shown once for several files, and the file keeps its track.
+        /// </summary>
+        private void SetTrack()
+        {
+            byte Track = 0;
+            if (txt1Track.Text.Length == 0 || byte.TryParse(txt1Track.Text, out Track))
+                Data.ID3v1Info.TrackNumber = Track;
+            else if (Data == DataArray[0])
+                MessageBox.Show("Track number must be from 0 to 255", "Track", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         private void frmGeneral_ReflectChanges(object sender, EventArgs e)
         {
             Data.ID3v1Info.HaveTag = chbContain1.Checked;
             if (chbContain1.Checked)
             {
-                // The track text must parse as 0–255. The box takes up to three digits, so "300"
-                // overflows a byte and empty text fails to convert.
-                Data.ID3v1Info.TrackNumber = Convert.ToByte(txt1Track.Text);
+                SetTrack();
                 Data.ID3v1Info.Title = txt1Title.Text;
                 Data.ID3v1Info.Artist = txt1Artist.Text;
                 Data.ID3v1Info.Album = txt1Album.Text;
@@ -221,7 +232,7 @@ namespace ID3_Editor
                     // file keeps its own value. A field therefore can't be cleared across several
                     // files from here.
                     if (txt1Track.Text.Length != 0)
-                        Data.ID3v1Info.TrackNumber = Convert.ToByte(txt1Track.Text);
+                        SetTrack();
 
                     if (txt1Title.Text.Length != 0)
                         Data.ID3v1Info.Title = txt1Title.Text;

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using ID3;
 using ID3.ID3v2Frames.BinaryFrames;
 using ID3_Editor;
@@ -46,7 +47,8 @@ namespace Tests
                 Add(f, Txt);
                 Description.Text = "notes";
                 Get<ListBox>(f, "lsbFiles").Focus();
-                Add(f, Pic);
+                // A picture that another program holds open for reading is read all the same.
+                using (new FileStream(Pic, FileMode.Open, FileAccess.Read, FileShare.Read)) Add(f, Pic);
                 Description.Text = "cover";
                 Type.Focus();
                 Type.SelectedIndex = 3;
@@ -63,6 +65,23 @@ namespace Tests
                 new[] { P.Description, P.MIMEType, P.PictureType.ToString(), G.Description, G.MIMEType, G.FileName });
             Assert.Equal(File.ReadAllBytes(Pic), P.Data.ToArray());
             Assert.Equal(File.ReadAllBytes(Txt), G.Data.ToArray());
+            Main.Close();
+        }
+
+        // Many extensions have a key without a content type: such a file is added as a file.
+        [Fact]
+        public void AnExtensionWithoutContentTypeGivesAFile()
+        {
+            frmMain Main = StartMain();
+            string Pic, Txt, Mp3 = Start(Main, "a.mp3", out Pic, out Txt), Other = Path.ChangeExtension(Txt, ".id3test");
+            File.Move(Txt, Other);
+            Registry.ClassesRoot.CreateSubKey(".id3test").Close();
+            object Item = null;
+            WhenShown<frmFiles>(f => { Add(f, Other); Item = Get<ListBox>(f, "lsbFiles").SelectedItem; Click(f, "btnCancel"); });
+            Main.OpenFilesDialog(new[] { Mp3 });
+            Registry.ClassesRoot.DeleteSubKey(".id3test");
+            Rethrow();
+            Assert.Equal("", Assert.IsType<GeneralFileFrame>(Item).MIMEType);
             Main.Close();
         }
 

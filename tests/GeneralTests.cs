@@ -148,6 +148,21 @@ namespace Tests
             Assert.Equal("Pop|Rock|255|Rock", Join(Shown, a.ID3v1Info.Genre, Frames(a, "TCON")));
         }
 
+        // An empty track box saves no track; 300 does not fit ID3v1's byte and leaves the track.
+        [Fact]
+        public void EmptyTrackIsNoneAndOneAbove255IsRefused()
+        {
+            ID3Info a = Start(1)[0];
+            a.ID3v1Info.HaveTag = true;
+            a.ID3v1Info.TrackNumber = 5;
+            Open(f => Fill(f, "txt1Track", ""), a);
+            byte Emptied = a.ID3v1Info.TrackNumber;
+            a.ID3v1Info.TrackNumber = 5;
+            string[] Caption = AnswerMessageBox();
+            Open(f => Fill(f, "txt1Track", "300", "txt1Title", "T"), a);
+            Assert.Equal("0|Track|5|T", Join(Emptied, Caption[0], a.ID3v1Info.TrackNumber, a.ID3v1Info.Title));
+        }
+
         [Fact]
         public void TrackBoxRefusesALetterWithItsMessage()
         {
