@@ -48,8 +48,8 @@ namespace ID3_Editor
 		{
 			using(RegistryKey rk = Registry.ClassesRoot.OpenSubKey(@"MIME\Database\Content Type\" + MIMEType))
 			{
-				if(rk == null || rk.GetValue("Extension") == null) return "Unknown MIME Type|*.*";
-				string ext = rk.GetValue("Extension").ToString();
+				object ext = rk == null ? null : rk.GetValue("Extension");
+				if(ext == null) return "Unknown MIME Type|*.*";
 				return ext + " File|*" + ext;
 			}
 		}
