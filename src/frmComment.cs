@@ -62,11 +62,11 @@ namespace ID3_Editor
 
                     txtDescription.Enabled = true;
                     txtDescription.Text =
-                        ((UserTextFrame)((TextWithLanguageFrame) lsbFrames.SelectedItem)).Description;
+                        ((TextWithLanguageFrame)lsbFrames.SelectedItem).Description;
                     
                     lnbLanguage.Language = ((TextWithLanguageFrame)lsbFrames.SelectedItem).Language.LanguageID;
 
-                    txtText.Text = ((TextOnlyFrame)((TextWithLanguageFrame)lsbFrames.SelectedItem)).Text;
+                    txtText.Text = ((TextWithLanguageFrame)lsbFrames.SelectedItem).Text;
                 }
                 else
                 {
@@ -79,7 +79,7 @@ namespace ID3_Editor
                     
                     lnbLanguage.Language = ((TermOfUseFrame)lsbFrames.SelectedItem).Language.LanguageID;
 
-                    txtText.Text = ((TextOnlyFrame)((TermOfUseFrame)lsbFrames.SelectedItem)).Text;
+                    txtText.Text = ((TermOfUseFrame)lsbFrames.SelectedItem).Text;
                 }
             }
         }
@@ -171,7 +171,7 @@ namespace ID3_Editor
                 {
                     if (((Frame)lsbFrames.Items[i]).FrameID == "COMM")
                     {
-                        if (txtDescription.Text == ((UserTextFrame)((TextWithLanguageFrame)lsbFrames.Items[i])).Description)
+                        if (txtDescription.Text == ((TextWithLanguageFrame)lsbFrames.Items[i]).Description)
                         {
                             MessageBox.Show("This description is used by another comment.", "Description",
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -181,7 +181,7 @@ namespace ID3_Editor
                     }
                 }
             }
-            ((UserTextFrame) ((TextWithLanguageFrame) lsbFrames.SelectedItem)).Description = txtDescription.Text;
+            ((TextWithLanguageFrame)lsbFrames.SelectedItem).Description = txtDescription.Text;
             UpdateView();
         }
 
@@ -192,9 +192,9 @@ namespace ID3_Editor
         private void txtText_Validated(object sender, EventArgs e)
         {
             if(((Frame)lsbFrames.SelectedItem).FrameID=="COMM")
-            ((TextOnlyFrame)((TextWithLanguageFrame) lsbFrames.SelectedItem)).Text = txtText.Text;
+            ((TextWithLanguageFrame)lsbFrames.SelectedItem).Text = txtText.Text;
             else
-                ((TextOnlyFrame)((TermOfUseFrame) lsbFrames.SelectedItem)).Text = txtText.Text;
+                ((TermOfUseFrame)lsbFrames.SelectedItem).Text = txtText.Text;
 
         }
 
@@ -229,24 +229,24 @@ namespace ID3_Editor
                 if (((Frame) lsbFrames.Items[i]).FrameID == "COMM")
                 {
                     if (
-                        Program.IsAscii(((UserTextFrame) ((TextWithLanguageFrame) lsbFrames.Items[i])).Description) &&
-                        Program.IsAscii(((TextOnlyFrame) ((TextWithLanguageFrame) lsbFrames.Items[i])).Text))
+                        Program.IsAscii(((TextWithLanguageFrame)lsbFrames.Items[i]).Description) &&
+                        Program.IsAscii(((TextWithLanguageFrame)lsbFrames.Items[i]).Text))
 
-                        ((TextFrame)((TextWithLanguageFrame)lsbFrames.Items[i])).TextEncoding = TextEncodings.ISO_8859_1;
+                        ((TextWithLanguageFrame)lsbFrames.Items[i]).TextEncoding = TextEncodings.ISO_8859_1;
 
                     else
 
-                        ((TextFrame)((TextWithLanguageFrame)lsbFrames.Items[i])).TextEncoding = TextEncodings.UTF16_With_BOM;
+                        ((TextWithLanguageFrame)lsbFrames.Items[i]).TextEncoding = TextEncodings.UTF16_With_BOM;
                 }
                 else
                 {
-                    if (Program.IsAscii(((TextOnlyFrame) ((TermOfUseFrame) lsbFrames.Items[i])).Text))
+                    if (Program.IsAscii(((TermOfUseFrame)lsbFrames.Items[i]).Text))
                         
-                        ((TextFrame)((TermOfUseFrame)lsbFrames.Items[i])).TextEncoding = TextEncodings.ISO_8859_1;
+                        ((TermOfUseFrame)lsbFrames.Items[i]).TextEncoding = TextEncodings.ISO_8859_1;
 
                     else
 
-                        ((TextFrame)((TermOfUseFrame)lsbFrames.Items[i])).TextEncoding = TextEncodings.UTF16_With_BOM;            
+                        ((TermOfUseFrame)lsbFrames.Items[i]).TextEncoding = TextEncodings.UTF16_With_BOM;            
                 }
             }
         }
