@@ -313,7 +313,7 @@ namespace ID3_Editor
         {
             // A new identifier starts with an empty owner and no data. It is selected and the
             // owner box is focused so that it can be named right away.
-            lsbFileIdentifier.Items.Add(new ID3.ID3v2Frames.BinaryFrames.PrivateFrame("UFID", FrameFlags.None, "", null));
+            lsbFileIdentifier.Items.Add(new PrivateFrame("UFID", FrameFlags.None, "", null));
             lsbFileIdentifier.SelectedIndex = lsbFileIdentifier.Items.Count - 1;
             txtFileOwner.SelectAll();
             txtFileOwner.Focus();
@@ -353,7 +353,7 @@ namespace ID3_Editor
             else
             {
                 FileEnabled(true);
-                ID3.ID3v2Frames.BinaryFrames.PrivateFrame Frame = (ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem;
+                PrivateFrame Frame = (PrivateFrame)lsbFileIdentifier.SelectedItem;
                 if (Frame.Data != null)
                 {
                     // The stream position is reset before it is copied, because an earlier read
@@ -364,7 +364,7 @@ namespace ID3_Editor
                 else btbFileData.Clear();
                 // The owner box always takes the selected frame's owner, so it matches the frame
                 // whose data is shown.
-                txtFileOwner.Text = ((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem).OwnerIdentifier;
+                txtFileOwner.Text = Frame.OwnerIdentifier;
             }
         }
 
@@ -397,22 +397,22 @@ namespace ID3_Editor
                 // The selected frame is skipped so that keeping its current owner is not counted
                 // as a duplicate.
                 if (i == lsbFileIdentifier.SelectedIndex) continue;
-                if (((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.Items[i]).OwnerIdentifier == txtFileOwner.Text)
+                if (((PrivateFrame)lsbFileIdentifier.Items[i]).OwnerIdentifier == txtFileOwner.Text)
                 {
                     MessageBox.Show("This owner identifier used by another one, choose another Identifier", "File Identifier", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     e.Cancel = true;
                     return;
                 }
             }
-            ((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem).OwnerIdentifier = txtFileOwner.Text;
+            ((PrivateFrame)lsbFileIdentifier.SelectedItem).OwnerIdentifier = txtFileOwner.Text;
         }
 
         private void btbFileData_Validated(object sender, EventArgs e)
         {
             if (lsbFileIdentifier.SelectedIndex == -1) return;
             // Empty data in the box is stored as a null stream, not as an empty stream.
-            if (btbFileData.Data == null) ((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem).Data = null;
-            else ((ID3.ID3v2Frames.BinaryFrames.PrivateFrame)lsbFileIdentifier.SelectedItem).Data = new MemoryStream(btbFileData.Data);
+            if (btbFileData.Data == null) ((PrivateFrame)lsbFileIdentifier.SelectedItem).Data = null;
+            else ((PrivateFrame)lsbFileIdentifier.SelectedItem).Data = new MemoryStream(btbFileData.Data);
         }
 
         private void frmFileIdentifier_ViewSingleData()
@@ -459,7 +459,7 @@ namespace ID3_Editor
             byte[] ArData = btbMusicData.Data;
             // An MCDI frame is stored only when the box is checked and has data. Otherwise any
             // existing identifier is removed from the tag.
-            if (ArData != null && chbMusicIdentifier.Checked) Data.ID3v2Info.MusicCDIdentifier = new ID3.ID3v2Frames.BinaryFrames.BinaryFrame("MCDI", FrameFlags.None, new MemoryStream(ArData));
+            if (ArData != null && chbMusicIdentifier.Checked) Data.ID3v2Info.MusicCDIdentifier = new BinaryFrame("MCDI", FrameFlags.None, new MemoryStream(ArData));
             else Data.ID3v2Info.MusicCDIdentifier = null;
             // UFID frames are removed from the tag's private frames and the list's frames are then
             // added, so the tag ends up with the listed identifiers.
