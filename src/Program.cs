@@ -67,19 +67,19 @@ namespace ID3_Editor
 		/// </summary>
 		public static string GetSize(long Length)
 		{
-			string size = " B";
-			double size1 = (double)Length;
-			if(size1 >= 1024)
+			string unit = " B";
+			double size = Length;
+			if(size >= 1024)
 			{
-				size1 = (double)Length / 1024;
-				size = " KB";
+				size = (double)Length / 1024;
+				unit = " KB";
 			}
-			if(size1 >= 1024)
+			if(size >= 1024)
 			{
-				size1 = size1 / 1024;
-				size = " MB";
+				size = size / 1024;
+				unit = " MB";
 			}
-			return size1.ToString("F2") + size;
+			return size.ToString("F2") + unit;
 
 		}
 		/// <summary>

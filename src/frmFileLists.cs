@@ -112,15 +112,15 @@ namespace ID3_Editor
 				lvi.SubItems[2].Text = Program.GetSize(Program.MainForm.GetID3Size(fi.FullName));
 			}
 		}
-		public void UpdateItem(string FilePath, ID3Info FileInfo)
+		public void UpdateItem(string FilePath, ID3Info File)
 		{
 			ListViewItem lvi = FindItem(FilePath);
 			if(lvi == null) return;
-			lvi.Text = FileInfo.FileName;
-			FileInfo fi = new FileInfo(FileInfo.FilePath);
+			lvi.Text = File.FileName;
+			FileInfo fi = new FileInfo(File.FilePath);
 			lvi.SubItems[1].Text = Program.GetSize(fi.Length);
-			lvi.SubItems[2].Text = Program.GetSize(FileInfo.ID3v2Info.Length);
-			lvi.SubItems[3].Text = FileInfo.FilePath;
+			lvi.SubItems[2].Text = Program.GetSize(File.ID3v2Info.Length);
+			lvi.SubItems[3].Text = File.FilePath;
 		}
 #endregion
 
@@ -217,10 +217,9 @@ namespace ID3_Editor
 		private void lsvFiles_DragDrop(object sender, DragEventArgs e)
 		{
 			string[] files = (string[])e.Data.GetData(DataFormats.FileDrop);
-			string FilePath, ext;
-			foreach(string st in files)
+			string ext;
+			foreach(string FilePath in files)
 			{
-				FilePath = st;
 				ext = Path.GetExtension(FilePath);
 				if(ext.ToLower() == ".mp3") Program.MainForm.AddNewFile(FilePath);
 				if(ext.ToLower() == ".m3u") Program.MainForm.LoadM3u(FilePath);
