@@ -120,7 +120,7 @@ namespace ID3_Editor
 			FileInfo fi = new FileInfo(File.FilePath);
 			lvi.SubItems[1].Text = Program.GetSize(fi.Length);
 			lvi.SubItems[2].Text = Program.GetSize(File.ID3v2Info.Length);
-			lvi.SubItems[3].Text = File.FilePath;
+			lvi.SubItems[_PathIndex].Text = File.FilePath;
 		}
 #endregion
 
